@@ -521,7 +521,10 @@ namespace CydeBex
 			}
 			string path				= dlg.FileName.Trim();
 			// The profile is read into CopyCtl first and then pushed into the controls.
-			CopyCtl.LoadFromFile (path);
+			if (!CopyCtl.LoadFromFile (path))
+			{
+				return;
+			}
 			CopyCtl.SaveToMainForm (this);
 			SelectFirstCellInAllGrids();
 
@@ -919,7 +922,10 @@ namespace CydeBex
 			{
 				return;
 			}	
-			CopyCtl.LoadFromFile (file);
+			if (!CopyCtl.LoadFromFile (file))
+			{
+				return;
+			}
 			CopyCtl.SaveToMainForm (this);
 			RegistryRoutines.PushItemToRecentList (regKeyRecentList, file, 10);			
 			EnableDisable();

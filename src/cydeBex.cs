@@ -135,7 +135,7 @@ namespace CydeBex
 
 
         // Read XML-file
-        public void LoadFromFile(string filename)
+        public bool LoadFromFile(string filename)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(filename);
@@ -149,7 +149,7 @@ namespace CydeBex
             {
                 MainForm.ErrorBox("Datei ist keine WCP-DAtei");
                 
-                return;
+                return false;
             }
             
             // Sections missing from the file keep the defaults set by Clear: subfolders are
@@ -262,6 +262,8 @@ namespace CydeBex
                     }
                 }
             }
+
+            return true;
         }
 
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -17,8 +19,12 @@ namespace CydeBex.Tests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-		public static MainForm Build (string language = "de")
+		public static MainForm Build (string language = "de", bool freshRegistry = true)
 		{
+			if (freshRegistry)
+			{
+				Registry.CurrentUser.DeleteSubKeyTree (@"SOFTWARE\Jaldavik Software\CydeBex", false);
+			}
 			RegistryKey key = Registry.CurrentUser.CreateSubKey (@"SOFTWARE\Jaldavik Software\CydeBex\Config");
 			key.SetValue ("AppLanguage", language);
 			MainForm form = (MainForm) FormatterServices.GetUninitializedObject (typeof (MainForm));
@@ -26,6 +32,7 @@ namespace CydeBex.Tests
 			MainForm.MyMainForm = form;
 			Call (form, "InitializeComponent");
 			Call (form, "InitMainForm");
+			form.Show ();
 			return form;
 		}
 
@@ -51,30 +58,63 @@ namespace CydeBex.Tests
 			return done ();
 		}
 
-		// Clicks the button with the given text on the first open form of type T once it shows,
-		// from a timer on the UI thread, so it also reaches a modal box.
-		public static void AnswerWhenShown<T> (string buttonText, Action<T> inspect = null) where T : Form
+		// Runs act while every modal window that shows is answered: a file dialog gets path and
+		// its Open or Save button, any other window closes with result. Gives the titles of the
+		// windows answered.
+		public static List<string> Answer (Action act, string path = null, DialogResult result = DialogResult.OK)
 		{
+			List<string> answered = new List<string> ();
+			HashSet<Form> seen = new HashSet<Form> ();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += (sender, e) =>
 			{
-				T box = Application.OpenForms.OfType<T> ().FirstOrDefault (f => f.Visible);
-				if (box == null)
+				foreach (Form box in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && seen.Add (f)).ToList ())
 				{
-					return;
+					answered.Add (box.Text);
+					ComboBox fileName = Controls (box).OfType<ComboBox> ().FirstOrDefault (c => c.DropDownStyle == ComboBoxStyle.DropDown);
+					if (fileName != null)
+					{
+						fileName.Text = path;
+						box.BeginInvoke (new Action (Controls (box).OfType<Button> ().First (b => b.Text == "Open" || b.Text == "Save").PerformClick));
+					}
+					else
+					{
+						box.BeginInvoke (new Action (() => box.DialogResult = result));
+					}
 				}
-				timer.Stop ();
-				if (inspect != null)
-				{
-					inspect (box);
-				}
-				Button button = Controls (box).OfType<Button> ().First (b => b.Text == buttonText);
-				button.PerformClick ();
 			};
 			timer.Start ();
+			try
+			{
+				act ();
+			}
+			finally
+			{
+				timer.Dispose ();
+			}
+			return answered;
 		}
 
-		public static System.Collections.Generic.IEnumerable<Control> Controls (Control parent)
+		public static void Click (MainForm form, string button)
+		{
+			Get<Button> (form, button).PerformClick ();
+		}
+
+		public static void SelectRow (MainForm form, string grid, int row)
+		{
+			DataGridView dgv = Get<DataGridView> (form, grid);
+			dgv.ClearSelection ();
+			dgv.CurrentCell = dgv.Rows[row].Cells[0];
+		}
+
+		public static string TempDir ()
+		{
+			string dir = Path.Combine (Path.GetTempPath (), "cydebex-" + Guid.NewGuid ().ToString ("N"));
+			System.IO.Directory.CreateDirectory (dir);
+			return dir;
+		}
+
+		public static IEnumerable<Control> Controls (Control parent)
 		{
 			foreach (Control c in parent.Controls)
 			{
