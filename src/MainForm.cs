@@ -895,7 +895,6 @@ namespace CydeBex
 					return;
 				}
 				CopyCtl.KillCopyThread();
-				SetCopyInProgress (false);
 				return;
 			}
 			

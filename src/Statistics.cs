@@ -48,6 +48,7 @@ namespace CydeBex
             Controls.Add(textOutput);
             Controls.Add(buttonClose);
             AcceptButton = buttonClose;
+            ActiveControl = buttonClose;
 
             ResetValues();
         }

@@ -59,8 +59,8 @@ namespace CydeBex.Tests
 		}
 
 		// Runs act while every modal window that shows is answered: a file dialog gets path and
-		// its Open or Save button, any other window closes with result. Gives the titles of the
-		// windows answered.
+		// its Open or Save button, any other window closes with result. Gives the title and the
+		// texts of each window answered.
 		public static List<string> Answer (Action act, string path = null, DialogResult result = DialogResult.OK)
 		{
 			List<string> answered = new List<string> ();
@@ -70,7 +70,7 @@ namespace CydeBex.Tests
 			{
 				foreach (Form box in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && seen.Add (f)).ToList ())
 				{
-					answered.Add (box.Text);
+					answered.Add (box.Text + "\n" + String.Join ("\n", Controls (box).Select (c => c.Text)));
 					ComboBox fileName = Controls (box).OfType<ComboBox> ().FirstOrDefault (c => c.DropDownStyle == ComboBoxStyle.DropDown);
 					if (fileName != null)
 					{

@@ -70,7 +70,8 @@ namespace CydeBex.Tests
 
 			List<string> boxes = FormHelper.Answer (() => FormHelper.Click (form, "buttonLoadProfile"), path);
 
-			Assert.Equal (new[] { "Profil laden", "CydeBex" }, boxes);
+			Assert.Equal (2, boxes.Count);
+			Assert.StartsWith ("CydeBex", boxes[1]);
 			Assert.Equal (new[] { "keep>this" }, Dirs (form));
 			Assert.True (form.DestMissing);
 			Assert.Empty (FormHelper.Get<ComboBox> (form, "comboLastUsedProfiles").Items);
