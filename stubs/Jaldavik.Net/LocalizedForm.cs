@@ -7,7 +7,7 @@ namespace Jaldavik.Net
 {
 	/// <summary>
 	/// Form whose localized texts (the ".Text" entries of its resources) are applied again when
-	/// Culture is set.
+	/// Culture is set, and the form repainted.
 	/// </summary>
 	public class LocalizedForm : Form
 	{
@@ -20,6 +20,11 @@ namespace Jaldavik.Net
 			{
 				culture = value;
 				ApplyResourcesToControls (Controls, new ComponentResourceManager (GetType ()));
+				// Repaints once the caller has also set its own texts, such as grid headers.
+				if (IsHandleCreated)
+				{
+					BeginInvoke (new MethodInvoker (() => Invalidate (true)));
+				}
 			}
 		}
 

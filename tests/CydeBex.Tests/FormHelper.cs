@@ -25,8 +25,10 @@ namespace CydeBex.Tests
 			{
 				Registry.CurrentUser.DeleteSubKeyTree (@"SOFTWARE\Jaldavik Software\CydeBex", false);
 			}
-			RegistryKey key = Registry.CurrentUser.CreateSubKey (@"SOFTWARE\Jaldavik Software\CydeBex\Config");
-			key.SetValue ("AppLanguage", language);
+			if (language != null)
+			{
+				Registry.CurrentUser.CreateSubKey (@"SOFTWARE\Jaldavik Software\CydeBex\Config").SetValue ("AppLanguage", language);
+			}
 			MainForm form = (MainForm) FormatterServices.GetUninitializedObject (typeof (MainForm));
 			typeof (LocalizedForm).GetConstructor (Type.EmptyTypes).Invoke (form, null);
 			MainForm.MyMainForm = form;
