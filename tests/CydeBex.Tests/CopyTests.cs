@@ -84,7 +84,7 @@ namespace CydeBex.Tests
 		}
 
 		[Fact]
-		public void DestMissingSkipsEveryExistingTargetAndWithoutSubfoldersOnlyTheTopFolderIsCopied ()
+		public void DestMissingSkipsEveryExistingTargetWithoutSubfoldersOnlyTheTopFolderIsCopiedAndAMissingSourceIsLogged ()
 		{
 			string root = FormHelper.TempDir ();
 			Write (Path.Combine (root, "src", "old.txt"), "source");
@@ -92,7 +92,8 @@ namespace CydeBex.Tests
 			Write (Path.Combine (root, "src", "sub", "x.txt"), "source");
 			Write (Path.Combine (root, "dst", "old.txt"), "target", 2020);
 			MainForm form = FormHelper.Build ();
-			form.Directories = new List<Directory> { new Directory (Path.Combine (root, "src"), Path.Combine (root, "dst")) };
+			form.Directories = new List<Directory> { new Directory (Path.Combine (root, "src"), Path.Combine (root, "dst")),
+				new Directory (Path.Combine (root, "missing"), Path.Combine (root, "dst2")) };
 			form.DestMissing = true;
 			form.CopySubdirectories = false;
 
@@ -102,6 +103,7 @@ namespace CydeBex.Tests
 			Assert.Equal ("target", File.ReadAllText (Path.Combine (root, "dst", "old.txt")));
 			Assert.Contains ("Nicht kopiert, weil im Ziel vorhanden (1)", statistics);
 			Assert.Contains ("Gefundene Dateien: 2", statistics);
+			Assert.Contains ("Fehler (2)", statistics);
 			form.Dispose ();
 		}
 

@@ -60,6 +60,29 @@ namespace CydeBex.Tests
 		}
 
 		[Fact]
+		public void SectionsMissingFromTheFileGetTheDefaultsAndIncompleteReplacementsAreSkipped ()
+		{
+			string path = Path.Combine (FormHelper.TempDir (), "short.wcp");
+			File.WriteAllText (path, "<cydeBex><conditions><destMissing>1</destMissing></conditions>"
+				+ "<replacings><item><replace>x</replace></item><item><replace>y</replace><by>z</by></item></replacings></cydeBex>");
+			MainForm form = FormHelper.Build ();
+			form.Directories = new List<Directory> { new Directory ("old", "old") };
+			form.ExcludeFiles = new List<string> { "*.tmp" };
+			form.NewerOrDestMissing = true;
+			form.CopySubdirectories = form.ExcludeNoFiles = false;
+
+			FormHelper.Answer (() => FormHelper.Click (form, "buttonLoadProfile"), path);
+
+			Assert.Empty (form.Directories);
+			Assert.Empty (form.ExcludeFiles);
+			Assert.Equal (new[] { "y" }, form.ReplaceItems.AllKeys);
+			Assert.True (form.DestMissing);
+			Assert.False (form.NewerOrDestMissing);
+			Assert.True (form.CopySubdirectories && form.IncludeAllFiles && form.ExcludeNoFiles && form.ExcludeNoDirectories);
+			form.Dispose ();
+		}
+
+		[Fact]
 		public void FileWithAnotherRootShowsOneErrorAndKeepsTheForm ()
 		{
 			string path = Path.Combine (FormHelper.TempDir (), "other.wcp");
