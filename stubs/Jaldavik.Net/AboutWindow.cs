@@ -34,7 +34,7 @@ namespace Jaldavik.Net
 			MinimizeBox		= false;
 
 			labelInfo		= new Label { Location = new Point (12, 12), Size = new Size (396, 140), Name = "labelInfo" };
-			Button buttonOK	= new Button { Text = "OK", Location = new Point (320, 162), Size = new Size (88, 26), DialogResult = DialogResult.OK };
+			Button buttonOK	= new Button { Text = "OK", Location = new Point (320, 162), Size = new Size (88, 26) };
 			buttonOK.Click	+= (sender, e) => Close ();
 			Controls.Add (labelInfo);
 			Controls.Add (buttonOK);

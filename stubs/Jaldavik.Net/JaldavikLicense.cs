@@ -21,7 +21,6 @@ namespace Jaldavik.Net
 		[Flags]
 		public enum ActivationFlags
 		{
-			None = 0,
 			ShowTryOutButton = 1
 		}
 

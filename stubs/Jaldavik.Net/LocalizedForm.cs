@@ -30,13 +30,17 @@ namespace Jaldavik.Net
 
 		public void ApplyResourcesToMenuItems (ToolStripItemCollection items)
 		{
-			ComponentResourceManager resources = new ComponentResourceManager (GetType ());
+			ApplyResourcesToMenuItems (items, new ComponentResourceManager (GetType ()));
+		}
+
+		private void ApplyResourcesToMenuItems (ToolStripItemCollection items, ComponentResourceManager resources)
+		{
 			foreach (ToolStripItem item in items)
 			{
 				ApplyText (resources, item.Name, text => item.Text = text);
 				if (item is ToolStripMenuItem)
 				{
-					ApplyResourcesToMenuItems (((ToolStripMenuItem) item).DropDownItems);
+					ApplyResourcesToMenuItems (((ToolStripMenuItem) item).DropDownItems, resources);
 				}
 			}
 		}
