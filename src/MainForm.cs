@@ -232,6 +232,7 @@ namespace CydeBex
 					newdataRow.Cells[1].Value = value[name];
 					dataGridReplacings.Rows.Add (newdataRow);
 				}		
+				dataGridReplacings.ClearSelection ();
 			}	
 		}
 

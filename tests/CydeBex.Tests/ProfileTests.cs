@@ -54,6 +54,7 @@ namespace CydeBex.Tests
 			Assert.Equal (new[] { "X1", "X2" }, form.ExcludeDirectories);
 			Assert.Equal (new[] { "%A%", "%B%" }, form.ReplaceItems.AllKeys);
 			Assert.Equal ("b", form.ReplaceItems["%B%"]);
+			Assert.False (FormHelper.Get<DataGridView> (form, "dataGridReplacings").Rows[1].Cells[0].Selected);
 			Assert.True (form.DestMissing && form.NewerOrDestMissing);
 			Assert.False (form.CopySubdirectories || form.IncludeAllFiles || form.ExcludeNoFiles || form.ExcludeNoDirectories);
 			form.Dispose ();
