@@ -203,7 +203,7 @@ namespace CydeBex
 		{
 			get			
 			{ 
-				NameValueCollection list = new NameValueCollection ();
+				NameValueCollection list = new NameValueCollection (StringComparer.Ordinal);
 				foreach (DataGridViewRow row in dataGridReplacings.Rows)
 				{
 					if (!String.IsNullOrWhiteSpace (row.Cells[0].FormattedValue.ToString ())
@@ -211,9 +211,8 @@ namespace CydeBex
 					{
 						string name			= row.Cells[0].FormattedValue.ToString ();
 						string replaceBy	= row.Cells[1].FormattedValue.ToString ();
-						// NameValueCollection keys are case-insensitive, and Add on an existing
-						// key appends. Rows (x,1) and (X,2) become one key whose value reads back
-						// as "1,2".
+						// Keys are compared by case, as string.Replace does, so rows (x,1) and
+						// (X,2) stay two keys. Add on an existing key appends.
 						list.Add (name, replaceBy);
 					}
 				}	

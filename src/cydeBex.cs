@@ -65,12 +65,12 @@ namespace CydeBex
         // Clear everything
         public void Clear()
         {
-            Directories.Clear();
+            Directories = new List<Directory>();
 
-            IncludeFiles.Clear();
-            ExcludeFiles.Clear();
+            IncludeFiles = new List<string>();
+            ExcludeFiles = new List<string>();
 
-            ExcludeDirectories.Clear();
+            ExcludeDirectories = new List<string>();
 
             DestMissing = false;
             NewerOrDestMissing = false;
@@ -80,19 +80,19 @@ namespace CydeBex
             ExcludeNoFiles = true;
             ExcludeNoDirectories = true;
 
-            ReplaceItems.Clear();
+            ReplaceItems = new NameValueCollection(StringComparer.Ordinal);
         }
 
 
         // Assign the configuration from the main form to this class.
         public void LoadFromMainForm(MainForm MainForm)
         {
-            // This Clear empties the lists still held by the previous assignment, which may be the
-            // form's own lists.
+            // Clear makes new lists, so the lists of the previous assignment, which a running copy
+            // may still read, keep their entries.
             Clear();
 
-            // The lists and collection are shared by reference with the form, not copied, so later
-            // edits on either side show in both.
+            // The form's properties build new lists from its grids, so later edits on the form do
+            // not show here.
             Directories = MainForm.Directories;
 
             IncludeFiles = MainForm.IncludeFiles;
@@ -686,16 +686,24 @@ namespace CydeBex
                 return;
             }
             // The destination folder is created before any file filter runs. A source folder whose
-            // files are all filtered out still leaves an empty folder behind. Folder creation is
-            // not guarded, so a failure here ends the thread.
+            // files are all filtered out still leaves an empty folder behind. A folder that cannot
+            // be created is logged as an error and skipped with its files and subfolders.
             if (System.IO.Directory.Exists(DestDir))
             {
                 ThreadStatistics.directoriesNotCreatedBecauseExistingLog.Add(DestDir);
             }
             else
             {
-                System.IO.Directory.CreateDirectory(DestDir);
-                ThreadStatistics.directoriesCreatedLog.Add(DestDir);
+                try
+                {
+                    System.IO.Directory.CreateDirectory(DestDir);
+                    ThreadStatistics.directoriesCreatedLog.Add(DestDir);
+                }
+                catch (System.Exception exc)
+                {
+                    ThreadStatistics.errorsLog.Add(exc.Message);
+                    return;
+                }
             }
 
 
@@ -943,12 +951,11 @@ namespace CydeBex
             }
             else
             {
-                // The dot is escaped before "*" becomes ".*", so the dots that the next step
-                // inserts stay wildcards. Only the dot is escaped; other regex characters in a
-                // filter, such as "+" or "(", keep their regex meaning.
-                sb.Replace(".", "\\.");
-                sb.Replace("*", ".*");
-                sb.Replace("?", ".");
+                // The whole filter is escaped first, so characters such as ".", "+" or "(" match
+                // only themselves; then the escaped "*" and "?" become wildcards again.
+                sb = new StringBuilder(Regex.Escape(sb.ToString()));
+                sb.Replace("\\*", ".*");
+                sb.Replace("\\?", ".");
 
                 // add a "box" around the string to let the pattern match only the complete filename
                 sb.Insert(0, "^");
@@ -958,9 +965,7 @@ namespace CydeBex
             }
 
 
-            // A new Regex is built for every file and every filter. A filter that is not a valid
-            // regex after translation throws here. That exception is not caught in CopyDirectory,
-            // so it ends the copy thread.
+            // A new Regex is built for every file and every filter.
             Regex reg = new Regex(pattern, RegexOptions.IgnoreCase);
 
             return reg.IsMatch(filename);

@@ -84,7 +84,7 @@ namespace CydeBex.Tests
 		}
 
 		[Fact]
-		public void DestMissingSkipsEveryExistingTargetWithoutSubfoldersOnlyTheTopFolderIsCopiedAndAMissingSourceIsLogged ()
+		public void DestMissingSkipsEveryExistingTargetWithoutSubfoldersOnlyTheTopFolderIsCopiedAndAMissingSourceOrATargetThatCannotBeCreatedIsLogged ()
 		{
 			string root = FormHelper.TempDir ();
 			Write (Path.Combine (root, "src", "old.txt"), "source");
@@ -93,7 +93,8 @@ namespace CydeBex.Tests
 			Write (Path.Combine (root, "dst", "old.txt"), "target", 2020);
 			MainForm form = FormHelper.Build ();
 			form.Directories = new List<Directory> { new Directory (Path.Combine (root, "src"), Path.Combine (root, "dst")),
-				new Directory (Path.Combine (root, "missing"), Path.Combine (root, "dst2")) };
+				new Directory (Path.Combine (root, "missing"), Path.Combine (root, "dst2")),
+				new Directory (Path.Combine (root, "src"), Path.Combine (root, "dst", "old.txt", "sub")) };
 			form.DestMissing = true;
 			form.CopySubdirectories = false;
 
@@ -102,8 +103,9 @@ namespace CydeBex.Tests
 			Assert.Equal (new[] { "new.txt", "old.txt" }, Files (Path.Combine (root, "dst")));
 			Assert.Equal ("target", File.ReadAllText (Path.Combine (root, "dst", "old.txt")));
 			Assert.Contains ("Nicht kopiert, weil im Ziel vorhanden (1)", statistics);
-			Assert.Contains ("Gefundene Dateien: 2", statistics);
-			Assert.Contains ("Fehler (2)", statistics);
+			Assert.Contains ("Gefundene Dateien: 4", statistics);
+			Assert.Contains ("Bearbeitete Dateien: 2", statistics);
+			Assert.Contains ("Fehler (3)", statistics);
 			form.Dispose ();
 		}
 
@@ -122,10 +124,14 @@ namespace CydeBex.Tests
 			Assert.True (matches ("ab", "a?*b"));
 			Assert.True (matches ("axyzb", "a*?b"));
 			Assert.True (matches ("x.log", "**.log"));
+			Assert.True (matches ("a+b (1).txt", "a+b (1).txt"));
+			Assert.False (matches ("aab 1.txt", "a+b (1).txt"));
+			Assert.True (matches ("[x].log", "[x]*"));
+			Assert.False (matches ("a", "[a"));
 		}
 
 		[Fact]
-		public void AbortAsksAndOnlyYesStopsTheCopy ()
+		public void AbortAsksAndOnlyYesStopsTheCopyAndASaveMeanwhileLeavesTheCopysFiltersAlone ()
 		{
 			string root = FormHelper.TempDir ();
 			for (int i = 0; i < 4000; i++)
@@ -134,9 +140,14 @@ namespace CydeBex.Tests
 			}
 			MainForm form = FormHelper.Build ();
 			form.Directories = new List<Directory> { new Directory (root, Path.Combine (root, "dst")) };
+			form.IncludeAllFiles = false;
+			form.IncludeFiles = new List<string> { "f*" };
 			ProgressBar bar = FormHelper.Get<ProgressBar> (form, "progressBar");
 			FormHelper.Click (form, "buttonStartStop");
 			Assert.True (FormHelper.Pump (() => bar.Value > 0));
+			List<string> running = FormHelper.Get<CopyCtl> (form, "CopyCtl").IncludeFiles;
+			FormHelper.Answer (() => FormHelper.Click (form, "buttonSaveProfile"), Path.Combine (root, "p.wcp"));
+			Assert.Equal (new[] { "f*" }, running);
 
 			List<string> asked = FormHelper.Answer (() => FormHelper.Click (form, "buttonStartStop"), result: DialogResult.No);
 			Assert.Single (asked);
