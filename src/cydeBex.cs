@@ -57,7 +57,6 @@ namespace CydeBex
             ExcludeSytemDirectories.Add("$RECYCLE.BIN");
             ExcludeSytemDirectories.Add("System Volume Information");
 
-            ReplaceItems = new NameValueCollection();
             Clear();
         }
 
