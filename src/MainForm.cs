@@ -391,7 +391,7 @@ namespace CydeBex
 				return;
 			}
 			ToolStripMenuItem menuItem = (ToolStripMenuItem) sender;
-			object tag = ((ToolStripMenuItem) sender).Tag;
+			object tag = menuItem.Tag;
 			// Items without a Tag do nothing. Tag values must match the case labels in
 			// PerformAction.
 			if (tag == null)
