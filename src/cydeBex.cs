@@ -17,12 +17,12 @@ namespace CydeBex
     
         // ----- Variables from GUI ------------------
     
-        public List<Directory> Directories = new List<Directory>();         // user input
+        public List<Directory> Directories;                                 // user input
         
-        public List<string> IncludeFiles = new List<string>();              // user input
-        public List<string> ExcludeFiles = new List<string>();              // user input
+        public List<string> IncludeFiles;                                   // user input
+        public List<string> ExcludeFiles;                                   // user input
         
-        public List<string> ExcludeDirectories = new List<string>();        // user input
+        public List<string> ExcludeDirectories;                             // user input
         
         public bool DestMissing;                                            // user input
         public bool NewerOrDestMissing;                                     // user input
